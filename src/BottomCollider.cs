@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the bottom lane as blocked while the one tracked object stays inside; only that object can
+/// free it again on exit.
+/// </summary>
+public class BottomCollider : MonoBehaviour {
+	private GameObject collider1;
+	private void Start() {
+		renderer.material.color = Color.red;
+	}
+	
+	private void Update() {
+		
+	}
+	
+	private void OnTriggerEnter	(Collider other) {
+		if (collider1 != other.gameObject) {
+			collider1 = other.gameObject;
+		}
+		LevelManager.BottomFree = false;
+	}
+	
+	private void OnTriggerStay (Collider other) {
+		if (collider1 == other.gameObject) {
+			LevelManager.BottomFree = false;
+		}
+	}
+	
+	private void OnTriggerExit (Collider other) {
+		if (collider1 == other.gameObject) {
+			LevelManager.BottomFree = true;
+		}
+	}
+}
