@@ -104,6 +104,7 @@ public class LevelManager : MonoBehaviour {
         GlobalVars.PBlock1Hit = false;
         GlobalVars.PBlock2Hit = false;
         GlobalVars.StiltsHit = false;
+        GlobalVars.onStilts = false;
         LeftFree = true;
         RightFree = true;
         inTunnel = false;
