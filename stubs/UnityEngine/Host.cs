@@ -31,6 +31,11 @@ namespace UnityEngine {
 
 		public static bool QuitCalled { get; internal set; }
 
+		/// <summary>The objects of the scene.</summary>
+		public static IReadOnlyList<GameObject> Objects {
+			get { return objects; }
+		}
+
 		public static void Register(string name, Action build) {
 			scenes[name] = build;
 		}
