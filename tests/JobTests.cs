@@ -59,7 +59,7 @@ public class JobTests : Play {
 		Click("Credits Button");
 		Assert.Equal("Credit Splash", GameObject.Find("Credits").renderer.material.mainTexture.name);
 		Key(KeyCode.Escape);
-		Host.Run(60);
+		Until(() => Host.Drawn.Count == 3, 120);
 		Assert.True(Near(start, Camera.mainCamera.transform.position));
 	}
 

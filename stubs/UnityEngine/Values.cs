@@ -27,9 +27,10 @@ namespace UnityEngine {
 			return new Vector3(a.x * d, a.y * d, a.z * d);
 		}
 
-		// Exact equality: any difference, however small, makes two vectors unequal.
+		// As in the engine, vectors less than 1e-5 apart are equal, so float rounding does not part them.
 		public static bool operator ==(Vector3 a, Vector3 b) {
-			return a.x == b.x && a.y == b.y && a.z == b.z;
+			Vector3 d = a - b;
+			return d.x * d.x + d.y * d.y + d.z * d.z < 1e-10f;
 		}
 
 		public static bool operator !=(Vector3 a, Vector3 b) {
