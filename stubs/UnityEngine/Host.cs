@@ -44,9 +44,7 @@ namespace UnityEngine {
 		/// Every object goes and the scene registered under that name is built; statics keep their values.
 		/// </summary>
 		public static void Load(string name) {
-			foreach (GameObject go in objects.ToArray()) {
-				Remove(go);
-			}
+			objects.ForEach(MarkDestroyed);
 			objects.Clear();
 			scripts.Clear();
 			touching.Clear();
@@ -111,15 +109,18 @@ namespace UnityEngine {
 			time += FrameTime;
 		}
 
+		static void MarkDestroyed(GameObject go) {
+			go.destroyed = true;
+			go.components.ForEach(c => c.destroyed = true);
+		}
+
 		static void Remove(Object obj) {
-			obj.destroyed = true;
 			if (obj is GameObject go) {
+				MarkDestroyed(go);
 				objects.Remove(go);
-				foreach (Component c in go.components) {
-					c.destroyed = true;
-				}
-				scripts.RemoveAll(s => s.gameObject == null);
+				scripts.RemoveAll(s => s.destroyed);
 			} else if (obj is Component c) {
+				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 				if (c is MonoBehaviour script) {
 					scripts.Remove(script);
