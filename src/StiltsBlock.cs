@@ -15,9 +15,9 @@ public class StiltsBlock : MonoBehaviour {
 		drawPlane = GameObject.CreatePrimitive (PrimitiveType.Plane);
 		drawPlane.transform.localScale = new Vector3(.1f,.1f,.1f);
 		drawPlane.transform.localRotation = new Quaternion (.5f,.5f,-.5f,.5f);
-		// With no power cubes stacked yet this block is the bottom piece, so it gets the bottom
-		// sprite sheet; otherwise the middle sheet.
-		if (LevelManager.myPowerCubes.Count == 0) {
+		// The first of the power cubes is the bottom piece, so it gets the bottom sprite sheet;
+		// otherwise the middle sheet.
+		if (LevelManager.myPowerCubes.IndexOf(gameObject) == 0) {
 			drawPlane.renderer.material.mainTexture = GlobalVars.stiltsBottomSheet;
 		} else {
 			drawPlane.renderer.material.mainTexture = GlobalVars.stiltsMiddleSheet;

@@ -69,6 +69,8 @@ public class JobTests : Play {
 		Host.Load("Level");
 		Host.Frame();
 		Assert.Equal((uint)GlobalVars.CUBE_GEN_BUFFER, LevelManager.currentLine);
+		Host.Frame();
+		Assert.Equal(((int)LevelManager.currentLine - 8) * GlobalVars.BLOCK_SPACE, Find<FilmReel>().transform.position.z);
 		GameObject firstGround = LevelManager.AllCubes[0];
 		Host.Run(170);
 		Assert.Equal(2f, Row, 3);
@@ -193,6 +195,7 @@ public class JobTests : Play {
 		Assert.Same(GlobalVars.stiltsSheet, Player.drawPlane.renderer.material.mainTexture);
 		Assert.Equal(LevelManager.animations["Stilts"], Player.frames);
 		Assert.Equal(0.2f, LevelManager.myPowerCubes[0].GetComponent<StiltsBlock>().drawPlane.renderer.material.mainTextureOffset.y);
+		Assert.Equal(new[] { GlobalVars.stiltsBottomSheet, GlobalVars.stiltsMiddleSheet }, LevelManager.myPowerCubes.Select(c => c.GetComponent<StiltsBlock>().drawPlane.renderer.material.mainTexture));
 		Until(() => LevelManager.myPowerCubes.Count == 1);
 		Until(() => Runner.y < 2.5f * GlobalVars.BLOCK_SPACE);
 		Assert.Equal(2 * GlobalVars.BLOCK_SPACE, Runner.y, 3);
