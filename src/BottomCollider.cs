@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Marks the bottom lane as blocked while the one tracked object stays inside; only that object can
-/// free it again on exit.
+/// Marks the bottom lane as blocked while anything stays inside; the object that entered last frees
+/// it on exit, and any other still inside blocks it again.
 /// </summary>
 public class BottomCollider : MonoBehaviour {
 	private GameObject collider1;
@@ -22,9 +22,7 @@ public class BottomCollider : MonoBehaviour {
 	}
 	
 	private void OnTriggerStay (Collider other) {
-		if (collider1 == other.gameObject) {
-			LevelManager.BottomFree = false;
-		}
+		LevelManager.BottomFree = false;
 	}
 	
 	private void OnTriggerExit (Collider other) {

@@ -11,7 +11,7 @@ public class CurtainTop : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x, transform.position.y, GameObject.Find("Disp Screen").transform.position.z + 5);
 		}
 		
-		if (LevelManager.hasFinished) {
+		if (LevelManager.hasFinished && !audio.isPlaying) {
 			audio.Play();
 		}
 	}

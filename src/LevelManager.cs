@@ -468,8 +468,9 @@ public class LevelManager : MonoBehaviour {
 
             foreach (string line in lines)
             {
-                // Any line containing "/" is treated as a comment and gets no row number.
-                if (line.Contains("/") == false)
+                // Any line containing "/" is treated as a comment and gets no row number, and so is
+                // a blank line, such as the one after a final newline.
+                if (line.Contains("/") == false && line.Trim() != "")
                 {
                     char[] delimiterChars = { ',' };
                     string[] splittedText = line.Split(delimiterChars);
@@ -495,7 +496,7 @@ public class LevelManager : MonoBehaviour {
     void ParseSpriteSheet(string assocScript)
     {
         reader = new StreamReader(Application.dataPath + "/Visual Assets/Animation Scripts/" + assocScript + ".txt");
-        string[] lines = reader.ReadToEnd().Split('\n');
+        string[] lines = reader.ReadToEnd().Trim().Split('\n');
 
         foreach (string line in lines)
         {
@@ -516,6 +517,8 @@ public class LevelManager : MonoBehaviour {
             // Add throws on a repeated key, including two blank lines.
             animations.Add(key, vals);
         }//end foreach
+
+        reader.Close();
     }//end parse
 
     //generate the ground layer
@@ -669,6 +672,10 @@ public class LevelManager : MonoBehaviour {
                 {
                     leaf = GameObject.CreatePrimitive(PrimitiveType.Cube);
                     AllCubes.Add(leaf);
+                    leaf.AddComponent("Rigidbody");
+                    leaf.rigidbody.useGravity = false;
+                    leaf.rigidbody.isKinematic = true;
+                    leaf.collider.isTrigger = true;
                 }
                 leaf.tag = "Ground";
                 leaf.renderer.material.color = GlobalVars.col_ground_norm;

@@ -26,7 +26,11 @@ public class Player : MonoBehaviour
 
 	void Start ()
     {
-        //Creates the 3D representation of the sprite sheet images.
+        //Creates the 3D representation of the sprite sheet images, in place of the last player's.
+        if (drawPlane != null)
+        {
+            Destroy(drawPlane);
+        }
         drawPlane = GameObject.CreatePrimitive(PrimitiveType.Plane);
         //Edits the scale, rotation, and position of the plane.
         drawPlane.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);

@@ -83,6 +83,7 @@ public class JobTests : Play {
 		Assert.True(Camera.mainCamera.transform.position.z > cameraZ);
 		Until(() => firstGround.transform.position.z > 30 * GlobalVars.BLOCK_SPACE);
 		Assert.Equal("Ground", firstGround.tag);
+		Assert.False(LevelManager.BottomFree);
 		Key(KeyCode.Space);
 		Assert.Equal("Level Select", Host.Scene);
 	}

@@ -7,8 +7,8 @@ using Xunit;
 /// </summary>
 public class RuleTests : Play {
 	[Fact]
-	public void LevelFilesSkipCommentLinesAndReadOnlyACellsFirstCharacter() {
-		Mod(12, (0, "// a comment line"), (3, "2,2,2 / a row with a slash is a comment too"), (5, "12,0x,0"));
+	public void LevelFilesSkipCommentAndBlankLinesAndReadOnlyACellsFirstCharacter() {
+		Mod(12, (0, "// a comment line"), (3, "2,2,2 / a row with a slash is a comment too"), (5, "12,0x,0"), (11, ""));
 		var obstacles = LevelManager.AllCubes.Where(c => c.tag == "Obstacle").ToList();
 		Assert.Single(obstacles);
 		Vector3 at = obstacles[0].transform.position;
