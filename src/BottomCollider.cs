@@ -5,7 +5,7 @@ using UnityEngine;
 /// it on exit, and any other still inside blocks it again.
 /// </summary>
 public class BottomCollider : MonoBehaviour {
-	private GameObject collider1;
+	private GameObject lastEntered;
 	private void Start() {
 		renderer.material.color = Color.red;
 	}
@@ -15,8 +15,8 @@ public class BottomCollider : MonoBehaviour {
 	}
 	
 	private void OnTriggerEnter	(Collider other) {
-		if (collider1 != other.gameObject) {
-			collider1 = other.gameObject;
+		if (lastEntered != other.gameObject) {
+			lastEntered = other.gameObject;
 		}
 		LevelManager.BottomFree = false;
 	}
@@ -26,7 +26,7 @@ public class BottomCollider : MonoBehaviour {
 	}
 	
 	private void OnTriggerExit (Collider other) {
-		if (collider1 == other.gameObject) {
+		if (lastEntered == other.gameObject) {
 			LevelManager.BottomFree = true;
 		}
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 /// along z, before it exits.
 /// </summary>
 public class LeftCollider : MonoBehaviour {
-	private GameObject collider1;
+	private GameObject lastEntered;
 	private void Start() {
 		renderer.material.color = Color.red;
 	}
@@ -15,14 +15,14 @@ public class LeftCollider : MonoBehaviour {
 	}
 	
 	private void OnTriggerEnter	(Collider other) {
-		if (collider1 != other.gameObject) {
-			collider1 = other.gameObject;
+		if (lastEntered != other.gameObject) {
+			lastEntered = other.gameObject;
 		}
 		LevelManager.LeftFree = false;
 	}
 	
 	private void OnTriggerStay (Collider other) {
-		if (collider1 == other.gameObject) {
+		if (lastEntered == other.gameObject) {
 			Vector3 pos = transform.position;
 			// With a block space of 1.1, the margin is about 0.37.
 			if (pos.z > other.transform.position.z + GlobalVars.BLOCK_SPACE/3)
@@ -31,7 +31,7 @@ public class LeftCollider : MonoBehaviour {
 	}
 	
 	private void OnTriggerExit (Collider other) {
-		if (collider1 == other.gameObject) {
+		if (lastEntered == other.gameObject) {
 			LevelManager.LeftFree = true;
 		}
 	}

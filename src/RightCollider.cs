@@ -4,7 +4,7 @@ public class RightCollider : MonoBehaviour
 {
     //VARIABLES
 
-    private GameObject collider1;
+    private GameObject lastEntered;
 
     //METHODS
 
@@ -22,9 +22,9 @@ public class RightCollider : MonoBehaviour
     {
         // Only the last block to enter is tracked; an earlier block leaving does not free the
         // side.
-        if (collider1 != other.gameObject)
+        if (lastEntered != other.gameObject)
         {
-            collider1 = other.gameObject;
+            lastEntered = other.gameObject;
         }
 
         LevelManager.RightFree = false;
@@ -32,7 +32,7 @@ public class RightCollider : MonoBehaviour
 
     void OnTriggerStay(Collider other)
     {
-        if (collider1 == other.gameObject)
+        if (lastEntered == other.gameObject)
         {
             // The side counts as free once the block is more than a third of a space behind.
             if (transform.position.z > other.transform.position.z + (GlobalVars.BLOCK_SPACE / 3))
@@ -44,7 +44,7 @@ public class RightCollider : MonoBehaviour
 
     void OnTriggerExit(Collider other)
     {
-        if (collider1 == other.gameObject)
+        if (lastEntered == other.gameObject)
         {
             LevelManager.RightFree = true;
         }
