@@ -226,7 +226,7 @@ public class LevelManager : MonoBehaviour {
         GlobalVars.TriggerStilts = false;
         endTimeCheck = 0;
         // The delay is in samples; 132300 at 44100 Hz would be three seconds.
-        base.audio.Play(132300);
+        audio.Play(132300);
 
 
     }//end start
@@ -335,7 +335,7 @@ public class LevelManager : MonoBehaviour {
             }
             else
             {
-                base.audio.Stop();
+                audio.Stop();
                 if (stateSet == false)
                 {
                     GameObject cel = GameObject.CreatePrimitive(PrimitiveType.Cube);
@@ -358,7 +358,7 @@ public class LevelManager : MonoBehaviour {
         else
         {
             // stateSet guards the music cube so it is spawned only once.
-            base.audio.Stop();
+            audio.Stop();
             if (stateSet == false)
             {
                 GameObject cel = GameObject.CreatePrimitive(PrimitiveType.Cube);
