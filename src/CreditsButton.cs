@@ -39,7 +39,7 @@ public class CreditsButton : MonoBehaviour {
 	private void OnMouseOver() {
 		if (Input.GetMouseButtonDown(0)) {
 			if (this.gameObject == GameObject.Find("HTP Button").gameObject) {
-				GameObject.Find("Credits").renderer.material.mainTexture = Resources.Load("HTPSplash") as Texture2D;;
+				GameObject.Find("Credits").renderer.material.mainTexture = Resources.Load("HTPSplash") as Texture2D;
 			} else {
 				GameObject.Find("Credits").renderer.material.mainTexture = Resources.Load("Credit Splash") as Texture2D;
 			}

@@ -86,7 +86,7 @@ public class DispScreen : MonoBehaviour {
 		renderer.material.SetTextureScale("_MainTex", new Vector2(0.1f, 1));
 		
 		// Calculate new Location
-		float locX = (float)Player.frameTracker * Player.frames[1] / ((float)Player.frames[1] * Player.frames[3]);
+		float locX = (float)Player.frameTracker * Player.frames[1] / (Player.frames[1] * Player.frames[3]);
 		// The frames[2] factors cancel: locY = frames[0] / 5, so the sheet holds five rows.
 		float locY = (float)Player.frames[0] * Player.frames[2] / (Player.frames[2] * 5f);
 		

@@ -86,8 +86,8 @@ public class StiltsBlock : MonoBehaviour {
 		
 		// The sprite sheet is ten frames wide (texture scale .1), and the offset tracks the
 		// player's current frame.
-		float xOffset = (float)(Player.frameTracker) * Player.frames[1] / ((float)(Player.frames[1])*(float) (Player.frames[3]));
-		float yOffset = (float)(Player.frames[0]) * (float) (Player.frames[2]) / ((float)(Player.frames[2])*5);
+		float xOffset = (float)Player.frameTracker * Player.frames[1] / (Player.frames[1] * Player.frames[3]);
+		float yOffset = (float)Player.frames[0] * Player.frames[2] / (Player.frames[2] * 5);
 
 		drawPlane.renderer.material.SetTextureOffset("_MainTex",new Vector2(xOffset,yOffset));
 	}
