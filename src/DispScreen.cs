@@ -73,8 +73,7 @@ public class DispScreen : MonoBehaviour {
 				transform.localRotation = new Quaternion(0.5f, 0.5f, -0.5f, 0.5f);
 				
 				// Initialize frames counter
-				Texture2D runSheet = GlobalVars.runSheet;
-				renderer.material.mainTexture = runSheet;
+				renderer.material.mainTexture = GlobalVars.runSheet;
 				LevelManager.starting_time = Time.time;
 				GlobalVars.hasSwitched = true;
 			}

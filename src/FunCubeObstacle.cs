@@ -20,12 +20,10 @@ public class FunCubeObstacle : MonoBehaviour {
 		if (tag == "Obstacle" || tag == "ScoreTrigger") {
 			imgPlane.renderer.enabled = false;
 		} else if (tag == "Tunnel") {
-			Texture2D image = Resources.Load("Arrow") as Texture2D;
-			imgPlane.renderer.material.mainTexture = image;
+			imgPlane.renderer.material.mainTexture = Resources.Load("Arrow") as Texture2D;
 			imgPlane.renderer.material.color = GlobalVars.col_tunnel;
 		} else if (tag == "Power") {
-			Texture2D image = Resources.Load("Star") as Texture2D;
-			imgPlane.renderer.material.mainTexture = image;
+			imgPlane.renderer.material.mainTexture = Resources.Load("Star") as Texture2D;
 			imgPlane.renderer.material.color = Color.white;
 		}
 	}

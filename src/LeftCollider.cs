@@ -23,9 +23,8 @@ public class LeftCollider : MonoBehaviour {
 	
 	private void OnTriggerStay (Collider other) {
 		if (lastEntered == other.gameObject) {
-			Vector3 pos = transform.position;
 			// With a block space of 1.1, the margin is about 0.37.
-			if (pos.z > other.transform.position.z + GlobalVars.BLOCK_SPACE/3)
+			if (transform.position.z > other.transform.position.z + GlobalVars.BLOCK_SPACE/3)
 				LevelManager.LeftFree = true;
 		}
 	}

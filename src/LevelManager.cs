@@ -273,10 +273,9 @@ public class LevelManager : MonoBehaviour {
 
         if (zvals.Count > 0)
         {
-            float z = player.transform.position.z;
             // Only one trio is passed per frame, so two close trios advance the sequence on
             // successive frames.
-            if (z > zvals[0])
+            if (player.transform.position.z > zvals[0])
             {
                 GlobalVars.currentPowerSeq++;
                 GlobalVars.PBlock1Hit = false;

@@ -64,9 +64,8 @@ public class StiltsBlock : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other)
 	{
-		Vector3 tempPos = other.transform.position;
 		//Destroy cube only if the player is colliding with the top or between
-		if(tempPos.z > transform.position.z) 
+		if(other.transform.position.z > transform.position.z) 
 		{
 			audio.clip = GlobalVars.Collide;
 			audio.Play();
